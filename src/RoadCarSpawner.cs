@@ -1,0 +1,78 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Spawns one vehicle at start, then more at random intervals, each moving along the same path.
+/// </summary>
+public class RoadCarSpawner : MonoBehaviour
+{
+    [SerializeField]
+    SWS.PathManager _thisPath;
+    [SerializeField]
+    List<GameObject> _spawnObjects;
+    [SerializeField]
+    Vector2 spawnTimeRange;
+
+    /// <summary>
+    /// Held as a float so it can be the exclusive upper bound of the float random range.
+    /// </summary>
+    float numberOfPrefabs;
+
+    void Start()
+    {
+        numberOfPrefabs = _spawnObjects.Count;
+
+        InstantiatePrefab();
+
+        StartCoroutine(SpawnCars());
+    }
+
+    IEnumerator SpawnCars()
+    {
+        // The list never changes here, so with at least one prefab this loop runs for the life of
+        // the object.
+        while (_spawnObjects.Count >= 1)
+        {
+            // x is the shortest wait and y the longest.
+            yield return new WaitForSeconds(Random.Range(spawnTimeRange.x, spawnTimeRange.y));
+            InstantiatePrefab();
+
+        }
+    }
+
+    void InstantiatePrefab()
+    {
+        // The float range excludes its top, so the cast gives 0 to Count minus 1; with 3 prefabs a
+        // roll of 2.9 gives 2.
+        int spawnID = (int)Random.Range(0.0f, numberOfPrefabs);
+        GameObject clone = _spawnObjects[spawnID].gameObject;
+         
+        // Spawned at waypoint 0 even when the vehicle will run in reverse.
+        GameObject newVehicle = Instantiate(clone, _thisPath.GetWaypoint(0).position, _thisPath.GetWaypoint(0).rotation);
+
+        // Kept inactive while the mover is set up, so it starts with the path and options below.
+        newVehicle.SetActive(false);
+
+        SWS.splineMove vehicleMove = newVehicle.GetComponent<SWS.splineMove>();
+        vehicleMove.pathContainer = _thisPath;
+        vehicleMove.sizeToAdd = 0.65f;
+
+        bool reverse;
+        // Even odds of running the path forward or backward.
+        reverse = (Random.value < 0.5) ? true : false;
+        vehicleMove.reverse = reverse;
+
+        newVehicle.SetActive(true);
+    }
+
+    void FadeInObject(GameObject obj)
+    {
+
+    }
+
+    void FadeOutDestroy(GameObject obj)
+    {
+
+    }
+}
