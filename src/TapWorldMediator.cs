@@ -3,7 +3,6 @@ using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 
 using DG.Tweening;
-using strange.extensions.dispatcher.eventdispatcher.impl;
 using UnityEngine.Events;
 
 
