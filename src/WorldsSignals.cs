@@ -24,3 +24,6 @@ public class BackToPathwaySignal : Signal { }
 
 // TAP FUN FACT
 public class TapFunFactSignal : Signal<int> { }
+
+// BACK TO INTERACTION MODE
+public class BackToInteractionModeSignal : Signal { }
