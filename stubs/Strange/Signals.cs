@@ -19,17 +19,7 @@ namespace strange.extensions.signal.impl
 
     public class Signal : BaseSignal
     {
-        event Action listeners;
-
-        public void AddListener(Action callback) => listeners += callback;
-
-        public void RemoveListener(Action callback) => listeners -= callback;
-
-        public void Dispatch()
-        {
-            listeners?.Invoke();
-            Dispatched();
-        }
+        public void Dispatch() => Dispatched();
     }
 
     public class Signal<T> : BaseSignal
@@ -49,16 +39,6 @@ namespace strange.extensions.signal.impl
 
     public class Signal<T, U> : BaseSignal
     {
-        event Action<T, U> listeners;
-
-        public void AddListener(Action<T, U> callback) => listeners += callback;
-
-        public void RemoveListener(Action<T, U> callback) => listeners -= callback;
-
-        public void Dispatch(T arg1, U arg2)
-        {
-            listeners?.Invoke(arg1, arg2);
-            Dispatched(arg1, arg2);
-        }
+        public void Dispatch(T arg1, U arg2) => Dispatched(arg1, arg2);
     }
 }

@@ -3,7 +3,6 @@
 // sceneLoaded and sceneUnloaded events. No scene is written.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
@@ -27,18 +26,11 @@ namespace UnityEngine.SceneManagement
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
 
-        /// <summary>
-        /// Single mode unloads every other scene first.
-        /// </summary>
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             var operation = new AsyncOperation();
             pending.Add(() =>
             {
-                if (mode == LoadSceneMode.Single)
-                {
-                    loaded.ToList().ForEach(Unload);
-                }
                 loaded.Add(sceneName);
                 operation.isDone = true;
                 sceneLoaded?.Invoke(new Scene { name = sceneName }, mode);
@@ -72,7 +64,7 @@ namespace UnityEngine.SceneManagement
 
         internal static void Advance()
         {
-            var now = pending.ToList();
+            var now = new List<Action>(pending);
             pending.Clear();
             now.ForEach(action => action());
         }
