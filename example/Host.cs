@@ -80,7 +80,7 @@ public static class Host
     public static GameObject Child(GameObject parent, string name, Vector3 position = default)
     {
         var child = new GameObject(name);
-        child.transform.SetParent(parent?.transform);
+        child.transform.SetParent(parent.transform);
         child.transform.position = position;
         return child;
     }
