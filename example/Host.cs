@@ -148,7 +148,6 @@ public static class Host
         }
         var train = Child(root, "Train").AddComponent<TrainFollowPath>();
         train.Path = track.transform;
-        train.StartWaypoint = 1;
         train.Duration = 20;
         train._body = Child(train.gameObject, "Body").transform;
         train._frontWheel = Child(train.gameObject, "Front wheel").transform;

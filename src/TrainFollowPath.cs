@@ -14,7 +14,7 @@ public class TrainFollowPath : MonoBehaviour
     public Vector3[] WaypointsFront;
     public Vector3[] WaypointsBack;
 
-    public int StartWaypoint = 0;
+    public int StartWaypoint = 1;
     public float Duration;
     public float CurrentTime = 0;
 
@@ -67,8 +67,7 @@ public class TrainFollowPath : MonoBehaviour
         WaypointsBack = new Vector3[count - (1 + StartWaypoint)];
         for (int i = 0; i < ( count - (1 + StartWaypoint)); i++)
         {
-            // The back wheel reads one child behind the front wheel, so StartWaypoint must be at
-            // least 1 or GetChild(-1) throws.
+            // The back wheel reads one child behind the front wheel, so StartWaypoint starts at 1.
             WaypointsBack[i] = Path.GetChild(i + (StartWaypoint - 1)).transform.position;
         }
     }

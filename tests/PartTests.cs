@@ -44,7 +44,6 @@ public class PartTests
         }
         var train = new GameObject("Train").AddComponent<TrainFollowPath>();
         train.Path = track.transform;
-        train.StartWaypoint = 1;
         train.Duration = 4;
         train._body = Host.Child(train.gameObject, "Body").transform;
         train._frontWheel = Host.Child(train.gameObject, "Front wheel").transform;
