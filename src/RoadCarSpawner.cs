@@ -43,9 +43,8 @@ public class RoadCarSpawner : MonoBehaviour
 
     void InstantiatePrefab()
     {
-        // The float range excludes its top, so the cast gives 0 to Count minus 1; with 3 prefabs a
-        // roll of 2.9 gives 2.
-        int spawnID = (int)Random.Range(0.0f, numberOfPrefabs);
+        // The int range excludes its top, so this gives 0 to Count minus 1.
+        int spawnID = Random.Range(0, (int)numberOfPrefabs);
         GameObject clone = _spawnObjects[spawnID].gameObject;
          
         // Spawned at waypoint 0 even when the vehicle will run in reverse.

@@ -76,9 +76,10 @@ namespace UnityEngine
         static readonly System.Random random = new System.Random();
 
         /// <summary>
-        /// From min up to, and not including, max.
+        /// Floats from min to max; ints from min up to, and not including, max.
         /// </summary>
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
+        public static int Range(int min, int max) => random.Next(min, max);
 
         public static float value => (float)random.NextDouble();
     }
