@@ -44,6 +44,8 @@ public class WarningTapCommand : Command
 
     string DATA_DOWNLOADED = "DataDownloaded";
 
+    bool downloadFailed;
+
     /// <summary>
     /// The value is the bool carried by the signal that fires this command.
     /// </summary>
@@ -79,9 +81,10 @@ public class WarningTapCommand : Command
             yield return RoutineRunner.StartCoroutine(DownloadABScene("ab_property", "Property", true));
             yield return RoutineRunner.StartCoroutine(DownloadABScene("ab_property_ar", "ARProperty", true));
             
-            // The flag is written only after all six downloads have been awaited, so an
-            // interrupted run leaves it unset.
-            PlayerPrefs.SetInt(DATA_DOWNLOADED, 1);
+            // The flag is written only after all six downloads have been awaited, and only if each
+            // package gave a load request, so an interrupted or failed run leaves it unset.
+            if (!downloadFailed)
+                PlayerPrefs.SetInt(DATA_DOWNLOADED, 1);
             
             PlayerPrefs.Save();
 
@@ -105,9 +108,12 @@ public class WarningTapCommand : Command
     IEnumerator DownloadABScene(string abScene, string sceneName, bool isAdditive)
     {
         AssetBundles.AssetBundleLoadOperation request = AssetBundles.AssetBundleManager.LoadLevelAsync(abScene, sceneName, isAdditive);
-        // A null request ends this step quietly and the caller moves on to the next package.
+        // A null request ends this step, marked as failed, and the caller moves on to the next package.
         if (request == null)
+        {
+            downloadFailed = true;
             yield break;
+        }
 
         yield return RoutineRunner.StartCoroutine(request);
 
