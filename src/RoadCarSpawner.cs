@@ -15,7 +15,7 @@ public class RoadCarSpawner : MonoBehaviour
     Vector2 spawnTimeRange;
 
     /// <summary>
-    /// Held as a float so it can be the exclusive upper bound of the float random range.
+    /// The prefab count; cast to int, it is the exclusive upper bound of the int random range.
     /// </summary>
     float numberOfPrefabs;
 
