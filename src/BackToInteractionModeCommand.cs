@@ -7,7 +7,7 @@ public class BackToInteractionModeCommand : Command
 {
     [Inject] public IRoutineRunner routineRunner { get; set; }
     [Inject] public IModel model { get; set; }
-    [Inject] public FadeInBlackSignal faceInBlack { get; set; }
+    [Inject] public FadeInBlackSignal fadeInBlack { get; set; }
     [Inject] public FadeOutBlackSignal fadeOutBlack { get; set; }
     [Inject] public OpenUILoadingSignal openUILoading { get; set; }
     [Inject] public CloseUILoadingSignal closeUILoading { get; set; }
@@ -22,7 +22,7 @@ public class BackToInteractionModeCommand : Command
     /// </summary>
     private IEnumerator BackToInteractionModeRoutine()
     {
-        faceInBlack.Dispatch();
+        fadeInBlack.Dispatch();
      
         yield return new WaitForSeconds(1.5f);
         

@@ -7,7 +7,7 @@ public class BackToPathwayCommand : Command
 {
     [Inject] public IRoutineRunner routineRunner { get; set; }
     [Inject] public IModel model { get; set; }
-    [Inject] public FadeInBlackSignal faceInBlack { get; set; }
+    [Inject] public FadeInBlackSignal fadeInBlack { get; set; }
     [Inject] public FadeOutBlackSignal fadeOutBlack { get; set; }
     [Inject] public ExitPanoramaSignal exitPanorama { get; set; }
     
@@ -25,7 +25,7 @@ public class BackToPathwayCommand : Command
     /// </summary>
     private IEnumerator BackToPathwayRoutine()
     {
-        faceInBlack.Dispatch();
+        fadeInBlack.Dispatch();
         
         yield return new WaitForSeconds(1f);
 

@@ -8,7 +8,7 @@ public class BackToWorldCommand : Command
 {
 	[Inject] public IRoutineRunner routineRunner { get; set; }
     [Inject] public IModel model { get; set; }
-    [Inject] public FadeInBlackSignal faceInBlack { get; set; }
+    [Inject] public FadeInBlackSignal fadeInBlack { get; set; }
     [Inject] public FadeOutBlackSignal fadeOutBlack { get; set; }
     [Inject] public OpenUILoadingSignal openUILoading { get; set; }
     [Inject] public CloseUILoadingSignal closeUILoading { get; set; }
@@ -34,7 +34,7 @@ public class BackToWorldCommand : Command
 	/// </summary>
 	private IEnumerator BackToProjectsRoutine()
 	{
-		faceInBlack.Dispatch();
+		fadeInBlack.Dispatch();
      
 		yield return new WaitForSeconds(1f);
 

@@ -8,7 +8,7 @@ public class TapARCommand : Command
 {
     [Inject] public IRoutineRunner routineRunner { get; set; }
     [Inject] public IModel model { get; set; }
-    [Inject] public FadeInBlackSignal faceInBlack { get; set; }
+    [Inject] public FadeInBlackSignal fadeInBlack { get; set; }
     [Inject] public FadeOutBlackSignal fadeOutBlack { get; set; }
     [Inject] public OpenUILoadingSignal openUILoading { get; set; }
     [Inject] public CloseUILoadingSignal closeUILoading { get; set; }
@@ -27,7 +27,7 @@ public class TapARCommand : Command
     /// </summary>
     private IEnumerator TapARRoutine()
     {
-        faceInBlack.Dispatch();
+        fadeInBlack.Dispatch();
      
         yield return new WaitForSeconds(1f);
         
