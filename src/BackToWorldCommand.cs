@@ -25,14 +25,14 @@ public class BackToWorldCommand : Command
     
 	public override void Execute()
 	{
-		routineRunner.StartCoroutine(BackToProjectsRoutine());        
+		routineRunner.StartCoroutine(BackToWorldRoutine());        
 	}
 
 	/// <summary>
 	/// Leaves any pathway and, if in AR, swaps the AR scene back for the normal world scene, all
 	/// behind a black fade.
 	/// </summary>
-	private IEnumerator BackToProjectsRoutine()
+	private IEnumerator BackToWorldRoutine()
 	{
 		fadeInBlack.Dispatch();
      

@@ -23,13 +23,13 @@ public class TapFunFactCommand : Command
     
     public override void Execute()
     {        
-        routineRunner.StartCoroutine(TapPathwayRoutine());        
+        routineRunner.StartCoroutine(TapFunFactRoutine());        
     }
 
     /// <summary>
     /// factIndex must be within the selected pathway's fun facts, or the indexer throws.
     /// </summary>
-    private IEnumerator TapPathwayRoutine()
+    private IEnumerator TapFunFactRoutine()
     {
         localFunFacts = model.GetSelectedPathwayFunFacts();
         
