@@ -65,11 +65,8 @@ public class Model : IModel
         _currentABWorld = AB_WORLDS.NumberOfItems;
         _selectedPathway = PATHWAYS.NumberOfItems;
 
-        Worlds = new WorldCollection();
-        // The instance created just above is replaced by the loaded one.
         Worlds = LoadWorldCollection(WORLDS_FILE_NAME);
 
-        Pathways = new PathwayCollection();
         Pathways = LoadPathwayCollection(PATHWAYS_FILE_NAME);
 
         _isAREnabled = false;
@@ -122,8 +119,7 @@ public class Model : IModel
     /// </summary>
     WorldCollection LoadWorldCollection(string fileName)
     {
-        TextAsset textAsset = new TextAsset();
-        textAsset = Resources.Load<TextAsset>(fileName);
+        TextAsset textAsset = Resources.Load<TextAsset>(fileName);
         // JsonUtility maps fields by name, so the JSON keys must match the field names here.
         WorldCollection worlds = JsonUtility.FromJson<WorldCollection>(textAsset.text);
         return worlds;
@@ -131,8 +127,7 @@ public class Model : IModel
 
     PathwayCollection LoadPathwayCollection(string fileName)
     {
-        TextAsset textAsset = new TextAsset();
-        textAsset = Resources.Load<TextAsset>(fileName);
+        TextAsset textAsset = Resources.Load<TextAsset>(fileName);
         PathwayCollection pathways = JsonUtility.FromJson<PathwayCollection>(textAsset.text);
         return pathways;
     }
