@@ -15,9 +15,9 @@ public class RoadCarSpawner : MonoBehaviour
     Vector2 spawnTimeRange;
 
     /// <summary>
-    /// The prefab count; cast to int, it is the exclusive upper bound of the int random range.
+    /// The prefab count, the exclusive upper bound of the int random range.
     /// </summary>
-    float numberOfPrefabs;
+    int numberOfPrefabs;
 
     void Start()
     {
@@ -44,8 +44,8 @@ public class RoadCarSpawner : MonoBehaviour
     void InstantiatePrefab()
     {
         // The int range excludes its top, so this gives 0 to Count minus 1.
-        int spawnID = Random.Range(0, (int)numberOfPrefabs);
-        GameObject clone = _spawnObjects[spawnID].gameObject;
+        int spawnID = Random.Range(0, numberOfPrefabs);
+        GameObject clone = _spawnObjects[spawnID];
          
         // Spawned at waypoint 0 even when the vehicle will run in reverse.
         GameObject newVehicle = Instantiate(clone, _thisPath.GetWaypoint(0).position, _thisPath.GetWaypoint(0).rotation);
@@ -57,10 +57,8 @@ public class RoadCarSpawner : MonoBehaviour
         vehicleMove.pathContainer = _thisPath;
         vehicleMove.sizeToAdd = 0.65f;
 
-        bool reverse;
         // Even odds of running the path forward or backward.
-        reverse = (Random.value < 0.5) ? true : false;
-        vehicleMove.reverse = reverse;
+        vehicleMove.reverse = Random.value < 0.5;
 
         newVehicle.SetActive(true);
     }

@@ -34,7 +34,7 @@ public class TapARCommand : Command
         openUILoading.Dispatch();
         
         localScene = model.SelectedWorld.ToString();
-        yield return SceneManager.UnloadSceneAsync(model.SelectedWorld.ToString());
+        yield return SceneManager.UnloadSceneAsync(localScene);
         
         System.GC.Collect();
         

@@ -25,8 +25,7 @@ public class TapWorldCommand : Command
         // the same order.
         model.SelectedWorld = localWorld;
 
-        int worldID = (int)localWorld;
-        model.CurrentABWorld = (AB_WORLDS)worldID;
+        model.CurrentABWorld = (AB_WORLDS)localWorld;
 
         routineRunner.StartCoroutine(TapWorldRoutine());        
     }

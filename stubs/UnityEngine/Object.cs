@@ -73,7 +73,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; private set; }
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
 
         /// <summary>
