@@ -6,13 +6,13 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Each job from a fresh start of WorldRoot, through the contexts as the program joins them.
+/// Each test starts WorldRoot afresh and taps through the contexts as the program joins them.
 /// </summary>
-public class JobTests
+public class WorldRootTests
 {
-    public JobTests()
+    public WorldRootTests()
     {
-        PlayerPrefs.file = Path.Combine(Path.GetTempPath(), "job-tests-PlayerPrefs.txt");
+        PlayerPrefs.file = Path.Combine(Path.GetTempPath(), "world-root-tests-PlayerPrefs.txt");
         File.Delete(PlayerPrefs.file);
     }
 
